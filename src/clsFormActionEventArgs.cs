@@ -3,6 +3,13 @@ using System.Windows.Forms;
 
 namespace MatrixCodeScreenSaver
 {
+    /// <summary>親機Formからの通達のモード</summary>
+    public enum enmFormActionEventType
+    {
+        /// <summary>キー操作</summary>
+        KeyBoardEvent
+    }
+
     /// <summary>親機Formからの動作通達</summary>
     public class clsFormActionEventArgs : EventArgs
     {
