@@ -105,6 +105,8 @@ namespace MatrixCodeScreenSaver
 	        GetClientRect(PreviewWndHandle, out ParentRect);
             this.Size = ParentRect.Size;
             this.Location = new Point(0, 0);
+            // Load applies myBounds, so it keeps the preview window's client rectangle too.
+            this.myBounds = ParentRect;
 
             // This is set after InitializeComponent, so the designer code cannot reset it. Load
             // reads it to choose the timer interval, and key handling and ending the saver check
@@ -122,7 +124,7 @@ namespace MatrixCodeScreenSaver
 
             swPreviewMode = false;
             // myBounds keeps the requested screen rectangle because Load sets Bounds again. In
-            // preview mode myBounds stays empty, and Load applies that empty rectangle.
+            // preview mode it holds the preview window's client rectangle instead.
             this.Bounds = Bounds;
             this.myBounds = Bounds;
         }
