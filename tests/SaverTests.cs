@@ -57,9 +57,10 @@ namespace MatrixCodeScreenSaver.Tests
             return timer;
         }
 
-        /// <summary>Starts the saver as "/s" does, one form per screen, and returns the first.</summary>
+        /// <summary>Starts the saver as "/s" does, one form per screen, with no settings saved, and returns the first.</summary>
         private static FormMain ShowScreenSaver()
         {
+            OptionsTests.ClearRegistry();
             Field<List<FormMain>>(Program, "frmList").Clear();
             Call(Program, "ShowScreenSaver");
             Assert.Equal(Screen.AllScreens.Length, Field<List<FormMain>>(Program, "frmList").Count);
@@ -69,7 +70,6 @@ namespace MatrixCodeScreenSaver.Tests
         [Fact]
         public void KeyCommandsShowTheirWindowsAndEndScreenSaverEndsIt()
         {
-            OptionsTests.ClearRegistry();
             FormMain frm = ShowScreenSaver();
             var shown = new List<string>();
             Action<Form> read = d =>
@@ -91,7 +91,7 @@ namespace MatrixCodeScreenSaver.Tests
                     int count = shown.Count;
                     Call(frm, "OnKeyPress", new KeyPressEventArgs(key));
                     Pump(() => shown.Count > count);
-                    Assert.False(frm.IsDisposed && key != '4');
+                    Assert.True(key == '4' || !frm.IsDisposed);
                 }
                 Pump(() => frm.IsDisposed);
             }
