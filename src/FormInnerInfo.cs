@@ -87,6 +87,7 @@ namespace MatrixCodeScreenSaver
             Pen pen = new Pen(Color.Green, 2.0f );
 
             e.Graphics.DrawRectangle( pen, rect );
+            pen.Dispose();
         }
 
     }

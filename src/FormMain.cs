@@ -330,9 +330,9 @@ namespace MatrixCodeScreenSaver
                 }
                 else
                 {
-                    // Both axes must move more than 10 pixels. For example, a move of (15, 3) from
-                    // the reference point does not end the saver, but (12, 11) does.
-                    if (Math.Abs((prevPos.X - e.X)) > 10 && Math.Abs((prevPos.Y - e.Y)) > 10)
+                    // A move of more than 10 pixels on either axis ends the saver. For example, a
+                    // move of (15, 3) from the reference point ends it, but (8, 9) does not.
+                    if (Math.Abs((prevPos.X - e.X)) > 10 || Math.Abs((prevPos.Y - e.Y)) > 10)
                     {
                         EndScreenSaverProc();
                     }

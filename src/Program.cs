@@ -117,9 +117,9 @@ namespace MatrixCodeScreenSaver
             for (int i = 0; i < frmList.Count; i++)
             {
                 FormActionEventDelegate del = new FormActionEventDelegate(frmList[i].ReceiveFormActionEvent);
-                // BeginInvoke queues each call asynchronously, so the handler returns at once and
-                // the receiving methods do not run on the raising form's thread.
-                del.BeginInvoke(sender, e, null, null);
+                // The form's BeginInvoke queues each call on its UI thread, so the handler returns
+                // at once and the receiving methods run after it, one form after another.
+                frmList[i].BeginInvoke(del, sender, e);
             }
         }
 

@@ -390,9 +390,10 @@ namespace MatrixCodeScreenSaver
                 //ミラーリング
                 if(CodeList[i].swMirror == true){
                     if(options.SwMirrorImage == true){
-                        // The mirrored bitmap is built for every draw and the caller never
-                        // disposes it.
-                        graph.DrawImage(DrawMirrorImage(font,CodeList[i].chr_dsp,scrBrush,screens.char_xsiz,screens.char_ysiz),tmpX,tmpY);
+                        // The mirrored bitmap is built for every draw and disposed after it.
+                        using(Image mirror = DrawMirrorImage(font,CodeList[i].chr_dsp,scrBrush,screens.char_xsiz,screens.char_ysiz)){
+                            graph.DrawImage(mirror,tmpX,tmpY);
+                        }
                     }
                     else{
                         graph.DrawString(CodeList[i].chr_dsp,font,scrBrush,tmpX,tmpY,drawFormat);

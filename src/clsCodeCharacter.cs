@@ -50,7 +50,7 @@ namespace MatrixCodeScreenSaver
         public Color sav_col { get; set; }
 
         /// <summary>コードに使うカタカナと英字のリスト</summary>
-        public readonly string code = "ＡＢＣＤＥＦＧＨＩＪＫＬＭＮＯＰＱＲＳＴＵＶＷＸＹＺアイウエオカキクケソサシスセソナニヌネノハヒフヘホマミムメモヤユヨワヲンヰ";
+        public readonly string code = "ＡＢＣＤＥＦＧＨＩＪＫＬＭＮＯＰＱＲＳＴＵＶＷＸＹＺアイウエオカキクケコサシスセソナニヌネノハヒフヘホマミムメモヤユヨワヲンヰ";
 
         /// <summary>切り替えスイッチ</summary>
         public bool swCodeChange { get; set; }

@@ -86,7 +86,7 @@ namespace MatrixCodeScreenSaver
 
                 // A throwaway character is created only to reach the code string for measuring.
                 clsCodeCharacter tmpChr = new clsCodeCharacter(rnd, options, screens, System.Drawing.Color.Red, true, true);
-                int max_xsiz = font_size;
+                int max_xsiz = screens.font_size;
                 for(int i = 0;i < tmpChr.code.Length;i++){
                     int tmp_se = MeasureDisplayStringWidth(graph,tmpChr.code.Substring(i,1),font);
                     max_xsiz = Math.Max(max_xsiz, tmp_se);
@@ -112,6 +112,8 @@ namespace MatrixCodeScreenSaver
                 }
                 else{
                     swFirstCharSize = true;
+                    graph.Dispose();
+                    font.Dispose();
                     screens.font_size += 1;
                     int wk_tmp = (screens.font_size / 2);
                     // The gap grows with the font at about three quarters of half its size; for
@@ -152,7 +154,10 @@ namespace MatrixCodeScreenSaver
             System.Drawing.CharacterRange[] ranges = { new System.Drawing.CharacterRange(0, text.Length) };
             format.SetMeasurableCharacterRanges(ranges);
             // The measuring box is 1000x1000, so glyphs wider than that would be clipped.
-            rect = graphics.MeasureCharacterRanges(text,font,rect,format)[0].GetBounds(graphics);
+            System.Drawing.Region region = graphics.MeasureCharacterRanges(text,font,rect,format)[0];
+            rect = region.GetBounds(graphics);
+            region.Dispose();
+            format.Dispose();
             // Rounded up by one pixel past the right edge so the glyphs don't touch.
             return (int)(rect.Right + 1.0f);
         }

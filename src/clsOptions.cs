@@ -427,8 +427,7 @@ namespace MatrixCodeScreenSaver
         /// </summary>
         public void LoadOptiondFromIniFile()
         {
-            // These two keys are read only from the ini file, although SaveOptionInformation also
-            // writes them to the registry.
+            // These two keys are read from the registry too; a key in the ini file wins.
             this.ColChangeCode  = getConfigNums("color_values", "ColChangeCode", this.ColChangeCode);  //  50 15,
             this.ColChangeStep  = getConfigNums("color_values", "ColChangeStep", this.ColChangeStep);  //  50 15,
 
@@ -534,6 +533,11 @@ namespace MatrixCodeScreenSaver
             this.ColorBaseBlue = this.RegistryGetInt( regkey, "ColorBaseBlue", this.ColorBaseBlue);
             this.ColorBaseColr = this.RegistryGetInt( regkey, "ColorBaseColr", this.ColorBaseColr);
             this.PssswordTexts = this.RegistryGetStr( regkey, "PssswordTexts", this.PssswordTexts);
+            this.ColChangeCode = this.RegistryGetInt( regkey, "ColChangeCode", this.ColChangeCode);
+            this.ColChangeStep = this.RegistryGetInt( regkey, "ColChangeStep", this.ColChangeStep);
+            this.SystemFailure = this.RegistryGetInt( regkey, "SystemFailure", this.SystemFailure);
+            // GapInsertions is not read back: auto sizing saves the gap that it grew, and must
+            // start again from the default gap.
 
             // Enum.Parse accepts the comma-joined names that FontStyle.ToString writes, such as
             // "Bold, Italic", so saved styles round-trip.
@@ -548,6 +552,7 @@ namespace MatrixCodeScreenSaver
                 // lands here as well.
                 this.CodeFontStyle = FontStyle.Regular;
             }
+            regkey.Close();
         }
 
 
@@ -576,6 +581,7 @@ namespace MatrixCodeScreenSaver
             regkey.SetValue("GapInsertions", this.GapInsertions.ToString());
             regkey.SetValue("PssswordTexts", this.PssswordTexts.ToString());
             regkey.SetValue("SystemFailure", this.SystemFailure.ToString());
+            regkey.Close();
         }
 
 

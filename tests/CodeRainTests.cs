@@ -11,6 +11,7 @@ namespace MatrixCodeScreenSaver.Tests
         [InlineData(0, 200, 0, 0, 'R')]
         public void TickedManagerDrawsCharactersInTheBaseColour(int colr, int reds, int gren, int blue, char channel)
         {
+            OptionsTests.ClearRegistry();
             var bmp = new Bitmap(320, 240);
             var opt = new clsOptions { ColorBaseColr = colr, ColorBaseReds = reds, ColorBaseGren = gren, ColorBaseBlue = blue };
             var manager = new clsCodeScreenManager();
@@ -37,6 +38,18 @@ namespace MatrixCodeScreenSaver.Tests
                 }
             }
             Assert.True(coloured > 200, "coloured pixels: " + coloured);
+        }
+
+        [Fact]
+        public void AutoSizingMeasuresTheTrialFontNotTheSavedSize()
+        {
+            OptionsTests.ClearRegistry();
+            new clsOptions { CharacterSize = 40 }.SaveOptionInformation();
+            var manager = new clsCodeScreenManager();
+            manager.InitializeScreenSaver(new Random(1), new Bitmap(1024, 768), new clsOptions(), new Rectangle(0, 0, 1024, 768), false);
+            // Auto sizing grows the font from 10 until no more than 75 columns fit.
+            Assert.InRange(manager.screens.num_cols, 60, 75);
+            OptionsTests.ClearRegistry();
         }
     }
 }

@@ -48,6 +48,15 @@ namespace MatrixCodeScreenSaver.Tests
         }
 
         [Fact]
+        public void SavedOptionsAreReadBack()
+        {
+            ClearRegistry();
+            new clsOptions { TimerInterval = 7, ColChangeCode = 20, ColChangeStep = 4, SystemFailure = 500 }.SaveOptionInformation();
+            var o = new clsOptions();
+            Assert.Equal(new[] { 7, 20, 4, 500 }, new[] { o.TimerInterval, o.ColChangeCode, o.ColChangeStep, o.SystemFailure });
+        }
+
+        [Fact]
         public void BoolAndArrayReadersRules()
         {
             clsOptions o = LoadIni(new clsOptions(),

@@ -115,13 +115,13 @@ namespace MatrixCodeScreenSaver.Tests
             Pump(() => frm.IsDisposed);
             Assert.True(frm.IsDisposed);
 
-            // Only a move of more than 10 pixels on both axes from the first position ends it.
+            // A move of more than 10 pixels on either axis from the first position ends it.
             frm = ShowScreenSaver();
             frm.Options.EndOnMuseMove = true;
             Call(frm, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 100, 100, 0));
-            Call(frm, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 150, 105, 0));
+            Call(frm, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 108, 109, 0));
             Assert.False(frm.IsDisposed);
-            Call(frm, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 111, 111, 0));
+            Call(frm, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 150, 105, 0));
             Assert.True(frm.IsDisposed);
         }
 
